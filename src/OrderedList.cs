@@ -184,8 +184,8 @@ namespace OrderedList
                 }
                 else if (fe is ListItem)
                 {
-                    ListItem ln = (ListItem)fe;
-                    _parentNumbers = ln.ParentNumbers;
+                    ListItem li = (ListItem)fe;
+                    _parentNumbers = li.ParentNumbers;
                     break;
                 }
             }
