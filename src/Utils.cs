@@ -52,8 +52,7 @@ namespace OrderedList
 
             string values = "ABCDEFGHIJKLMNOPQRSTUVWXYZ";
             // The input is 1-based, so 1 maps to index 0 ("A") and 26 to "Z".
-            string result = values[i - 1].ToString();
-            return result;
+            return values[i - 1].ToString();
         }
 
         /// <summary>
